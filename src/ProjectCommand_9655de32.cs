@@ -1,0 +1,36 @@
+using System;
+using Rhino;
+using Rhino.Commands;
+namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
+{
+    /// <summary>
+    /// Main entry point for the project command associated with the project "TNA".
+    /// </summary>
+    [CommandStyle(Style.ScriptRunner)]
+    public class ProjectCommand_9655de32 : Command
+    {
+        /// <summary>
+        /// This Guid tells RunCode which bundled code to run, so it must not change for this
+        /// command.
+        /// </summary>
+        public Guid CommandId { get; } = new Guid("9655de32-90ea-4b80-af34-10886b0d0ce3");
+        public ProjectCommand_9655de32()
+        {
+            Instance = this;
+        }
+        /// <summary>The only instance of this command.</summary>
+        public static ProjectCommand_9655de32 Instance { get; private set; }
+        /// <summary>
+        /// Typing this name runs the supports script; renaming it breaks saved macros and aliases.
+        /// </summary>
+        public override string EnglishName => "TNA_supports";
+        protected override string CommandContextHelpUrl => "";
+        protected override Result RunCommand(RhinoDoc doc, RunMode mode)
+        {
+            // Initialize runs first on each call, so this command does not depend on whether
+            // another command ran before it.
+            ProjectPlugin.Initialize();
+            return ProjectPlugin.RunCode(this, CommandId, doc, mode);
+        }
+    }
+}
