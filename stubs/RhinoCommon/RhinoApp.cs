@@ -1,0 +1,23 @@
+// Stand-in for RhinoCommon: see Command.cs.
+using System;
+using Rhino.Commands;
+namespace Rhino
+{
+    public static class RhinoApp
+    {
+        public static void WriteLine(string message)
+        {
+            Console.WriteLine(message);
+        }
+        /// <summary>Runs the registered command named script on the active document.</summary>
+        public static bool RunScript(string script, bool echo)
+        {
+            if (echo)
+                WriteLine("Command: " + script);
+            if (Command.Registered.TryGetValue(script, out Command command))
+                return command.Run(RhinoDoc.ActiveDoc) == Result.Success;
+            WriteLine("Unknown command: " + script);
+            return false;
+        }
+    }
+}
