@@ -2,19 +2,10 @@
 // does, then runs each command name read from standard input until the input ends.
 using System;
 using System.Reflection;
+using Rhino;
 using Rhino.Commands;
-namespace Rhino
-{
-    public static class Program
-    {
-        public static void Main()
-        {
-            foreach (Type type in Assembly.Load("TNA").GetTypes())
-                if (type.IsSubclassOf(typeof(Command)))
-                    Activator.CreateInstance(type);
-            string name;
-            while ((name = Console.ReadLine()) != null)
-                RhinoApp.RunScript(name, true);
-        }
-    }
-}
+foreach (Type type in Assembly.Load("TNA").GetTypes())
+    if (type.IsSubclassOf(typeof(Command)))
+        Activator.CreateInstance(type);
+for (string name; (name = Console.ReadLine()) != null;)
+    RhinoApp.RunScript(name, true);

@@ -1,15 +1,11 @@
-// Stand-in for RhinoCommon, the SDK of the Rhino CAD program, which can't run here: only what the
-// plug-in and the stand-in host call.
+// Stand-in for RhinoCommon, the SDK of the Rhino CAD program: only what this project calls.
 using System.Collections.Generic;
 namespace Rhino.Commands
 {
     public enum Result { Success, Cancel, Failure }
     public enum RunMode { Interactive }
     public enum Style { ScriptRunner }
-    /// <summary>
-    /// A command typed at the command line; creating one registers it under its EnglishName, as
-    /// Rhino does when it loads a plug-in.
-    /// </summary>
+    /// <summary>Creating a command registers it under its name, as loading a plug-in does.</summary>
     public abstract class Command
     {
         internal static readonly Dictionary<string, Command> Registered = new Dictionary<string, Command>();

@@ -12,8 +12,6 @@ namespace Rhino
         /// <summary>Runs the registered command named script on the active document.</summary>
         public static bool RunScript(string script, bool echo)
         {
-            if (echo)
-                WriteLine("Command: " + script);
             if (Command.Registered.TryGetValue(script, out Command command))
                 return command.Run(RhinoDoc.ActiveDoc) == Result.Success;
             WriteLine("Unknown command: " + script);

@@ -11,18 +11,18 @@ namespace Rhino.Input
         {
             string text = outputNumber.ToString(CultureInfo.InvariantCulture);
             Result result = GetString(prompt, acceptNothing, ref text);
-            if (result == Result.Success && !double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out outputNumber))
+            if (result == Result.Success && !double.TryParse(text, CultureInfo.InvariantCulture, out outputNumber))
                 return Result.Failure;
             return result;
         }
         public static Result GetString(string prompt, bool acceptNothing, ref string outputString)
         {
-            Console.Write(prompt + " <" + outputString + ">: ");
-            string line = Console.ReadLine();
+            Console.Write($"{prompt} <{outputString}>: ");
+            string line = Console.ReadLine()?.Trim();
             if (line == null)
                 return Result.Cancel;
-            if (line.Trim().Length > 0)
-                outputString = line.Trim();
+            if (line != "")
+                outputString = line;
             return Result.Success;
         }
     }
