@@ -1,14 +1,11 @@
 using System;
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
 {
-    /// <summary>
-    /// A pavilion vault over the rectangle from (0, 0) to (X, Y); the intrados lies Thickness/2
-    /// below its middle surface and the extrados Thickness/2 above.
-    /// </summary>
+    /// <summary>A pavilion vault over the rectangle from (0, 0) to (X, Y).</summary>
     public class Envelope
     {
         public double X, Y, Rise, Thickness;
-        /// <summary>The height of the middle surface at x, y.</summary>
+        /// <summary>The middle surface's z; the vault is Thickness thick about it.</summary>
         public double Middle(double x, double y)
         {
             double u = x / X, v = y / Y;

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
 {
-    /// <summary>
-    /// An orthogonal form diagram over an envelope's plan; Lower and Upper are the intrados's and
-    /// the extrados's z at each vertex.
-    /// </summary>
+    /// <summary>An orthogonal form diagram in plan; Lower and Upper are the vault's z bounds.</summary>
     public class FormDiagram
     {
         public double[][] Vertices;
-        public List<int[]> Faces = new List<int[]>();
+        public List<int[]> Faces = new();
         public List<int>[] Neighbours;
         public int Edges;
         public double[] Lower, Upper, Load;
@@ -27,7 +24,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
                 Vertices[k] = new[] { x, y, 0 };
                 Lower[k] = middle - envelope.Thickness / 2;
                 Upper[k] = middle + envelope.Thickness / 2;
-                Neighbours[k] = new List<int>();
+                Neighbours[k] = new();
                 if (i > 0)
                     Link(k, k - 1);
                 if (j > 0)

@@ -1,5 +1,5 @@
-// Stand-in for the Rhino program, which can't run here: it loads the plug-in's commands as Rhino
-// does, then runs each command name read from standard input until the input ends.
+// Stand-in for the Rhino program: loads the plug-in's commands, then runs each command name read
+// from standard input.
 using System;
 using System.Reflection;
 using Rhino;

@@ -8,14 +8,13 @@ namespace Rhino.Commands
     /// <summary>Creating a command registers it under its name, as loading a plug-in does.</summary>
     public abstract class Command
     {
-        internal static readonly Dictionary<string, Command> Registered = new Dictionary<string, Command>();
+        internal static readonly Dictionary<string, Command> Registered = new();
         protected Command()
         {
             Registered[EnglishName] = this;
         }
         public abstract string EnglishName { get; }
         protected virtual string CommandContextHelpUrl => "";
-        protected abstract Result RunCommand(RhinoDoc doc, RunMode mode);
-        internal Result Run(RhinoDoc doc) => RunCommand(doc, RunMode.Interactive);
+        protected internal abstract Result RunCommand(RhinoDoc doc, RunMode mode);
     }
 }

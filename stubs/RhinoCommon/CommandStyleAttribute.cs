@@ -1,8 +1,7 @@
 // Stand-in for RhinoCommon: see Command.cs.
-using System;
 namespace Rhino.Commands
 {
-    public class CommandStyleAttribute : Attribute
+    public class CommandStyleAttribute : System.Attribute
     {
         public CommandStyleAttribute(Style style)
         {

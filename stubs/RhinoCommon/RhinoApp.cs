@@ -5,15 +5,11 @@ namespace Rhino
 {
     public static class RhinoApp
     {
-        public static void WriteLine(string message)
-        {
-            Console.WriteLine(message);
-        }
-        /// <summary>Runs the registered command named script on the active document.</summary>
+        public static void WriteLine(string message) => Console.WriteLine(message);
         public static bool RunScript(string script, bool echo)
         {
             if (Command.Registered.TryGetValue(script, out Command command))
-                return command.Run(RhinoDoc.ActiveDoc) == Result.Success;
+                return command.RunCommand(RhinoDoc.ActiveDoc, RunMode.Interactive) == Result.Success;
             WriteLine("Unknown command: " + script);
             return false;
         }

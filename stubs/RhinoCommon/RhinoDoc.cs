@@ -3,6 +3,6 @@ namespace Rhino
 {
     public class RhinoDoc
     {
-        public static RhinoDoc ActiveDoc { get; } = new RhinoDoc();
+        public static RhinoDoc ActiveDoc { get; } = new();
     }
 }
